@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class RoadAttribute : MonoBehaviour {
+	
+	public Road RoadMain;
+	
+}
