@@ -72,7 +72,8 @@ public class ZombieJavaManager : MonoBehaviour {
 	{
         Debug.Log("NetOn check and data is " + data);
 		bool result = data.Equals ( "true" );
-		
+		if ( !result )
+			ShowNetSettingTips ();
 		
 	}
 
@@ -90,6 +91,8 @@ public class ZombieJavaManager : MonoBehaviour {
 
     public void ExitRacing(string quitgame)
     {
+        if (quitgame.Equals("quitgame"))
+            Application.LoadLevel(Application.loadedLevel);
     }
 
 	public void SetNetworkStateSetting ( string code )
