@@ -36,9 +36,12 @@ public class WeaponScreenTests
 		Game.Tap("WeaponAndPlayer", "ShowWeaponProperty", 1);
 		Assert.NotNull(Game.Find("Button_WeaponBuy"));
 		Assert.Null(Game.Find("Button_Upgrade0"));
+		Game.Near(new Vector3(80, -60, 0), Game.Find("Button_WeaponView").transform.localPosition);
 		Game.Tap("WeaponAndPlayer", "ShowWeaponProperty", 3);
 		Assert.Null(Game.Find("Button_WeaponBuy"));
 		Assert.Null(Game.Find("Button_Upgrade0"));
+		Game.Tap("WeaponAndPlayer", "HideWeaponProperty");
+		Assert.Null(Game.Find("UpdateGroup"));
 	}
 
 	[Fact]
