@@ -72,7 +72,7 @@ namespace UnityEngine
 				{
 					object v = f.GetValue(copy);
 					object mapped;
-					if (f.IsNotSerialized)
+					if (f.IsDefined(typeof(NonSerializedAttribute), false))
 						f.SetValue(copy, null);
 					else if (v is IList list)
 					{
