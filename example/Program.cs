@@ -58,6 +58,25 @@ public static class Program
 					Console.WriteLine(o.name + ": " + label.text);
 			}
 			break;
+		case "objects":
+			foreach (GameObject o in Engine.Objects)
+			{
+				if (!o.active)
+					continue;
+				Vector3 p = o.transform.position;
+				Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} ({1:0.0}, {2:0.0}, {3:0.0})", o.name, p.x, p.y, p.z));
+			}
+			break;
+		case "end":
+			//比赛结束: 结束比赛的代码不在源码里, 照它的方式调用神秘宝箱
+			MysteryBox box = Find("MysteryBox")?.GetComponent<MysteryBox>();
+			if (box == null)
+				break;
+			box.IsGameResultShow = true;
+			box.GameResultMysBoxCount = int.Parse(w[4]);
+			box.SetResultValue(int.Parse(w[1]), int.Parse(w[2]), int.Parse(w[3]));
+			box.ShowMysteryBox();
+			break;
 		default:
 			Console.WriteLine("unknown command: " + w[0]);
 			break;
