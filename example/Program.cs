@@ -61,10 +61,8 @@ public static class Program
 		case "objects":
 			foreach (GameObject o in Engine.Objects)
 			{
-				if (!o.active)
-					continue;
-				Vector3 p = o.transform.position;
-				Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} ({1:0.0}, {2:0.0}, {3:0.0})", o.name, p.x, p.y, p.z));
+				if (o.active)
+					Console.WriteLine(o.name + " " + o.transform.position);
 			}
 			break;
 		case "end":
