@@ -136,8 +136,13 @@ public class MonsterFollow : MonoBehaviour {
 				
 				float delt = Mathf.Abs(currentDistance-toDistance);
 				if(delt <= 0.3f) {
+					//只通知一次
 					if(ReachAction != null)
-						ReachAction();
+					{
+						ReachEvent reachAction = ReachAction;
+						ReachAction = null;
+						reachAction();
+					}
 					
 				}
 				

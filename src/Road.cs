@@ -52,9 +52,9 @@ public class Road : MonoBehaviour {
 			{
 				BarrierLv = (int)(Mathf.Lerp(0.2f, 0.3f, distance / 1500 ) * 100);
 			}else if(distance > 1500 && distance <= 4000){
-				BarrierLv = (int)(Mathf.Lerp(0.3f, 0.4f, distance / 4000) * 100);
+				BarrierLv = (int)(Mathf.Lerp(0.3f, 0.4f, (distance - 1500) / 2500) * 100);
 			}else if(distance > 4000 && distance <= 8000){
-				BarrierLv = (int)(Mathf.Lerp(0.4f, 0.6f, distance / 8000) * 100);
+				BarrierLv = (int)(Mathf.Lerp(0.4f, 0.6f, (distance - 4000) / 4000) * 100);
 			}else{
 				BarrierLv = (int)(Random.Range(0.7f,0.9f) * 100);
 			}

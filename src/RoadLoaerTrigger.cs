@@ -29,7 +29,7 @@ public class RoadLoaerTrigger : MonoBehaviour {
 			return;
 		}
 		
-		m_RoadManager.SetRoad( RoadDirection, isDeleteRoad);
+		m_RoadManager.SetRoad( RoadDirection, isDeleteRoad, transform.root);
 
 		
 		m_RoadSetting.IsLoadedRoad = true;

@@ -15,11 +15,14 @@ public class RoadManager : MonoBehaviour {
 		CreateRoad(transform.position, transform.eulerAngles.y);
 	}
 
-	//在最后一段路的尽头放置下一段
-	public void SetRoad(RoadDirection direction, bool isDeleteRoad)
+	//在玩家所在路段(current)的尽头放置下一段
+	public void SetRoad(RoadDirection direction, bool isDeleteRoad, Transform current)
 	{
 		if (isDeleteRoad)
 		{
+			//只留下玩家所在的路段(分岔时另一条也删掉)
+			m_Roads.Remove(current.gameObject);
+			m_Roads.Add(current.gameObject);
 			while (m_Roads.Count > 1)
 			{
 				m_Roads[0].GetComponent<Road>().DestroyObjects();
@@ -27,7 +30,7 @@ public class RoadManager : MonoBehaviour {
 				m_Roads.RemoveAt(0);
 			}
 		}
-		Transform last = m_Roads[m_Roads.Count - 1].transform;
+		Transform last = current;
 		Vector3 end = last.position + last.rotation * Vector3.forward * RoadLength;
 		float angle = last.eulerAngles.y;
 		if (direction == RoadDirection.Forward)

@@ -23,6 +23,7 @@ public class ZombieJavaManager : MonoBehaviour {
     }
 	private void Awake()
 	{
+		mZombieJavaManager = this;
 		ZombieUnionIns.Instance.InitMotoUnionIns ( gameObject.name );
 		
 	}

@@ -34,11 +34,12 @@ public class RaceTests
 		Assert.Equal(270, Game.Find("Road2").transform.eulerAngles.y, 2);
 		Assert.Equal(90, Game.Find("Road3").transform.eulerAngles.y, 2);
 		Engine.Step();
-		Game.Find("Road3").GetComponent<RoadLoaerTrigger>().isDeleteRoad = true;
-		Game.Find("Road3").SendMessage("OnTriggerEnter", Collider("Player"));
+		//走左边的分岔: 右边那条与之前的路删掉, 下一段接在左边
+		Game.Find("Road2").GetComponent<RoadLoaerTrigger>().isDeleteRoad = true;
+		Game.Find("Road2").SendMessage("OnTriggerEnter", Collider("Player"));
 		Assert.Null(Game.Find("Road1"));
-		Assert.Null(Game.Find("Road2"));
-		Game.Near(new Vector3(60, 0, 60), Game.Find("Road4").transform.position);
+		Assert.Null(Game.Find("Road3"));
+		Game.Near(new Vector3(-60, 0, 60), Game.Find("Road4").transform.position);
 		Assert.Equal(10, Count("Coin(Clone)"));
 		Assert.Equal(2, Count("Zombie(Clone)"));
 	}
@@ -46,8 +47,8 @@ public class RaceTests
 	//障碍按等级(百分比)的几率出现: 随机数为 level-1 时有, 为 level 时没有
 	[Theory]
 	[InlineData(1500, 30)]
-	[InlineData(3000, 37)]
-	[InlineData(6000, 55)]
+	[InlineData(3000, 36)]
+	[InlineData(6000, 50)]
 	public void BarrierChanceGrowsWithTheDistanceRun(float meters, int level)
 	{
 		Game.Start();
