@@ -30,9 +30,8 @@ public class RoadManager : MonoBehaviour {
 				m_Roads.RemoveAt(0);
 			}
 		}
-		Transform last = current;
-		Vector3 end = last.position + last.rotation * Vector3.forward * RoadLength;
-		float angle = last.eulerAngles.y;
+		Vector3 end = current.position + current.rotation * Vector3.forward * RoadLength;
+		float angle = current.eulerAngles.y;
 		if (direction == RoadDirection.Forward)
 			CreateRoad(end, angle);
 		if (direction == RoadDirection.Left || direction == RoadDirection.LeftAndRight)
