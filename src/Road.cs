@@ -23,7 +23,7 @@ public class Road : MonoBehaviour {
 	//洞穴
 	public Hole[] HolePoints;
 	
-	//用于创建的战战与改组
+	//用于销毁创建的障碍与道具
 	private List<GameObject> m_DestroyObjectList = new List<GameObject>();
 	
 	//用于销毁大金币
@@ -90,7 +90,7 @@ public class Road : MonoBehaviour {
             cpoint.GetComponent<CreateCoins>().CreateObject();
         }
 		
-		//初始化萌牙信息
+		//初始化洞穴信息
 		foreach(Hole h in HolePoints)
 		{
 			h.InitHoleAni();
@@ -101,7 +101,7 @@ public class Road : MonoBehaviour {
 	/// 获取不重复的道具出生点
 	/// </summary>
 	/// <param name="createCount">要生成的道具个数</param>
-	/// <param name="allPointList">存放道闪出生点对象列表</param>
+	/// <param name="allPointList">存放道具出生点对象列表</param>
 	/// <returns></returns>
 	private List<GameObject> GetObjectList(int createCount, List<GameObject> allPointList)
 	{
