@@ -164,7 +164,7 @@ public class MysteryBox : MonoBehaviour
 		}
 		TapButton.SetActiveRecursively(true);
 		
-		UILabelContinue.enabled = true; ;
+		UILabelContinue.enabled = true;
 		m_IsPlayingAni = false;
 	}
 	

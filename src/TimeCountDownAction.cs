@@ -28,7 +28,7 @@ public class TimeCountDownAction : MonoBehaviour {
 	void Update () {
 		if(m_LeftTime > 0)
 		{
-			m_LeftTime = Mathf.CeilToInt((float)(RestTime - (Time.time - m_StartTime)));
+			m_LeftTime = Mathf.CeilToInt(RestTime - (Time.time - m_StartTime));
 			TimeLabel.text = m_LeftTime.ToString();
 		}else{
 			Debug.Log("Time Up!" + m_Target.name);

@@ -194,7 +194,6 @@ public class WeaponAndPlayer : MonoBehaviour
                 PlayerPrefsX.SetIntArray(m_GameManager.WeaponsKey[i] + m_CurrentWeaponID, new int[] { level });
                 price = m_WeaponConfig[i].Price[level];
             }
-            float value = 1.0f / m_WeaponConfig[i].Level;
             int index = i * 2;
             if (level > 0 && level < m_WeaponConfig[i].Level)
             {
@@ -242,8 +241,7 @@ public class WeaponAndPlayer : MonoBehaviour
         if (level >= m_WeaponConfig[id].Level)
             return;
         int playercoin = m_GameManager.GetPlayerTotalCoin();
-        int needCoin = 0;
-        needCoin = m_WeaponConfig[id].Price[level];
+        int needCoin = m_WeaponConfig[id].Price[level];
         CheckToShowShop(needCoin);
 
         if (playercoin < needCoin)
